@@ -1,0 +1,7 @@
+namespace JsonFx.Json
+{
+    /// <summary>
+    /// Callback that writes a value of type T to the given JsonWriter.
+    /// </summary>
+    public delegate void WriteDelegate<T>(JsonWriter writer, T value);
+}
