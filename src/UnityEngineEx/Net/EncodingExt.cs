@@ -91,7 +91,7 @@ namespace UnityEngineEx.Net
         /// </summary>
         /// <param name="bytes"></param>
         /// <returns></returns>
-        public static string ToByte2Hex(byte[] bytes)
+        public static string ToByte2Hex(this byte[] bytes)
         {
             string returnStr = "";
             if (bytes != null)
