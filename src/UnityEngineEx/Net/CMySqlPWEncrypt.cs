@@ -35,7 +35,7 @@ namespace UnityEngineEx.Net
 			byte[] pszPlainText = Encoding.UTF8.GetBytes(pszSrcData);
 			my_make_scrambled_password(pszEncrypData, pszPlainText, pszPlainText.Length);
 
-			return Encoding.ASCII.GetString(pszEncrypData);
+			return Encoding.ASCII.GetString(pszEncrypData).TrimEnd('\0');
 		}
 		#endregion
 			
