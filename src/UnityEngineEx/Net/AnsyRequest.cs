@@ -97,6 +97,7 @@ namespace UnityEngineEx.Net
 
         public static byte[] decode(string s)
         {
+            s = s.Replace("\n", "");//encode每72字节换行
             int extra = 0;
             // Each trailing '=' stands for one missing byte: a final group ending in "=" yields 2
             // bytes, one ending in "==" yields 1.
@@ -109,13 +110,13 @@ namespace UnityEngineEx.Net
                 extra++;
             }
             int dlen = (s.Length + 3) / 4 * 3 - extra;
-            byte[] dsc = new byte[dlen];
+            // The last character written also starts the byte after it, so room is left for it.
+            byte[] dsc = new byte[dlen + 1];
             int a = 0;
             for (int i = 0; i < s.Length; i++)
             {
                 int dict1 = charSet.IndexOf(s[i]);//获取Chart对应的数值索引
-                // Decoding stops at the first character outside the alphabet, including '=' and
-                // newline.
+                // Decoding stops at the first character outside the alphabet, the '=' padding.
                 if (dict1 == -1) break;
                 // Each character adds 6 bits, split across the current and next output byte.
                 switch (i % 4)
@@ -134,6 +135,7 @@ namespace UnityEngineEx.Net
                         break;
                 }
             }
+            Array.Resize(ref dsc, dlen);
             return dsc;
         }
     }
