@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using UnityEngineEx.LogInterface;
+using UnityEngineEx.MThread;
+using Xunit;
+
+namespace UnityEngineEx.Tests
+{
+    public class RuntimeTests
+    {
+        [Fact]
+        public void DebugerReachesHandlersOnlyWhenEnabledAndAlwaysTheDayFile()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            List<string> seen = new List<string>();
+            Debuger log = Debuger.Instance;
+            log.Init(s => seen.Add("L " + s), s => seen.Add("W " + s), s => seen.Add("E " + s));
+            log.SetLogFile(true, folder);
+            try
+            {
+                log.LogEnable = true;
+                log.Log("one");
+                log.LogWarning("two");
+                log.LogError("three");
+                log.LogEnable = false;
+                log.Log("four");
+                log.LogError("five");
+
+                Assert.Equal(new[] { "L one", "W two", "E three" }, seen);
+                string text = File.ReadAllText(Path.Combine(folder, "Log_" + DateTime.Now.ToString("yyyy-MM-dd") + ".log"));
+                foreach (string line in new[] { "Log:one", "Waring:two", "Error:three", "Log:four", "Error:five" })
+                {
+                    Assert.Contains(line, text);
+                }
+            }
+            finally
+            {
+                log.SetLogFile(false, null);
+                log.Init(null);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void SubThreadWorkAndMainThreadCallbacks()
+        {
+            int caller = Thread.CurrentThread.ManagedThreadId;
+            int worker = caller;
+            object got = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            MThreadPool.Instance.NewThreadToSub(p => { got = p; worker = Thread.CurrentThread.ManagedThreadId; done.Set(); }, "param");
+            Assert.True(done.WaitOne(5000));
+            Assert.Equal("param", got);
+            Assert.NotEqual(caller, worker);
+
+            int ranOn = 0;
+            MThreadPool.Instance.NewThreadToSub(p => MThreadPool.Instance.NewThreadToMain(q => ranOn = Thread.CurrentThread.ManagedThreadId, null), null);
+            Thread.Sleep(300);
+            Assert.Equal(0, ranOn);
+            MThreadPool.Instance.OnUpdate();
+            Assert.Equal(caller, ranOn);
+        }
+    }
+}
