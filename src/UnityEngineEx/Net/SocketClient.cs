@@ -124,7 +124,7 @@ namespace UnityEngineEx.Net
                     if (mConnected != null)
                         mConnected((int)ConnectError.ConntectTimeOut, this);
                 }
-                else
+                else if (mSocket.Connected)
                 {
                     bRun = true;
                     recieve_event.Reset();
@@ -354,11 +354,14 @@ namespace UnityEngineEx.Net
                 Buffer.BlockCopy(data, 0, allData, Marshal.SizeOf(new UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head()), dataSize);
             }
             
-            ushort wRealySize = mI3778Encrypt.EncryptBuf(allData, (ushort)(Marshal.SizeOf(new UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head()) + dataSize), (ushort)allData.Length);
-            byte[] real_data = new byte[wRealySize];
-            Array.Copy(allData, real_data, wRealySize);
+            //加密和入队在同一个锁里, 密钥顺序与发送顺序一致 (心跳回复在接收线程发送)
             lock (send_lock)
+            {
+                ushort wRealySize = mI3778Encrypt.EncryptBuf(allData, (ushort)(Marshal.SizeOf(new UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head()) + dataSize), (ushort)allData.Length);
+                byte[] real_data = new byte[wRealySize];
+                Array.Copy(allData, real_data, wRealySize);
                 mSendBuffer.Enqueue(real_data);
+            }
             send_event.Set();
         }
 
