@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using UnityEngineEx.LogInterface;
 using UnityEngineEx.MThread;
@@ -14,6 +15,7 @@ namespace UnityEngineEx.Tests
         public void DebugerReachesHandlersOnlyWhenEnabledAndAlwaysTheDayFile()
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            string tag = " #" + Guid.NewGuid();
             List<string> seen = new List<string>();
             Debuger log = Debuger.Instance;
             log.Init(s => seen.Add("L " + s), s => seen.Add("W " + s), s => seen.Add("E " + s));
@@ -21,18 +23,18 @@ namespace UnityEngineEx.Tests
             try
             {
                 log.LogEnable = true;
-                log.Log("one");
-                log.LogWarning("two");
-                log.LogError("three");
+                log.Log("one" + tag);
+                log.LogWarning("two" + tag);
+                log.LogError("three" + tag);
                 log.LogEnable = false;
-                log.Log("four");
-                log.LogError("five");
+                log.Log("four" + tag);
+                log.LogError("five" + tag);
 
-                Assert.Equal(new[] { "L one", "W two", "E three" }, seen);
+                Assert.Equal(new[] { "L one" + tag, "W two" + tag, "E three" + tag }, seen.Where(s => s.EndsWith(tag)));
                 string text = File.ReadAllText(Path.Combine(folder, "Log_" + DateTime.Now.ToString("yyyy-MM-dd") + ".log"));
                 foreach (string line in new[] { "Log:one", "Waring:two", "Error:three", "Log:four", "Error:five" })
                 {
-                    Assert.Contains(line, text);
+                    Assert.Contains(line + tag, text);
                 }
             }
             finally
