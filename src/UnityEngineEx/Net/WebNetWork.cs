@@ -8,7 +8,7 @@ namespace UnityEngineEx.Net
     /// Serialises requests: only one is in flight at a time, and it stays at the head of m_Data
     /// until its response arrives, so the queue head is the outstanding request.
     /// </summary>
-    class WebNetWork
+    public class WebNetWork
     {
         string m_SID;
         string m_ServerURL;
@@ -73,8 +73,8 @@ namespace UnityEngineEx.Net
                 }
                 // Round-trips through decrypt and encrypt with the same key, so m_SID always holds
                 // the value in this helper's own encrypted form.
-                string str = EncryptHelper.ToAESDecrypt<string>(value, "");
-                m_SID = EncryptHelper.ToAESEncrypt<string>(str, "");
+                string str = EncryptHelper.ToAESDecrypt<string>(value, "YOUR_AES_KEY");
+                m_SID = EncryptHelper.ToAESEncrypt<string>(str, "YOUR_AES_KEY");
             }
         }
         /// <summary>
