@@ -63,6 +63,15 @@ namespace UnityEngineEx.Tests
             Assert.Equal(0, ranOn);
             MThreadPool.Instance.OnUpdate();
             Assert.Equal(caller, ranOn);
+
+            List<string> ran = new List<string>();
+            MThreadPool.Instance.NewThreadToMain(p => ran.Add("a"), null);
+            MThreadPool.Instance.NewThreadToMain(p => { ran.Add("b"); throw new InvalidOperationException(); }, null);
+            MThreadPool.Instance.NewThreadToMain(p => ran.Add("c"), null);
+            Assert.Throws<InvalidOperationException>(() => MThreadPool.Instance.OnUpdate());
+            MThreadPool.Instance.OnUpdate();
+            MThreadPool.Instance.OnUpdate();
+            Assert.Equal(new[] { "a", "b", "c" }, ran);
         }
     }
 }

@@ -59,8 +59,8 @@ namespace UnityEngineEx.MThread
         public void OnUpdate()
         {
             // The unlocked count check only skips empty frames; an item it misses runs on the next
-            // call.
-            if (mainThreadActions.Count > 0)
+            // call. Items left over after a callback threw run on the next call too.
+            if (mainThreadActions.Count > 0 || curMainThreadActions.Count > 0)
             {
                 lock (mainThreadLockObj)
                 {
@@ -70,9 +70,14 @@ namespace UnityEngineEx.MThread
                     mainThreadActions.Clear();
                 }
                 
-                foreach (var item in curMainThreadActions)
+                // Each item is removed before it runs, so a callback that throws neither runs the
+                // earlier ones again nor itself.
+                while (curMainThreadActions.Count > 0)
+                {
+                    var item = curMainThreadActions[0];
+                    curMainThreadActions.RemoveAt(0);
                     item.act(item.param);
-                curMainThreadActions.Clear();
+                }
             }
         }
     }//end class
