@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using UnityEngineEx.CMD.lanroren;
 using UnityEngineEx.Net;
@@ -60,6 +62,15 @@ namespace UnityEngineEx.Tests
                 Assert.Equal(4, back.wPlatform);
                 Assert.Equal("device", back.szUserDevice);
             }
+
+            GlobalDef.tagUpdateUserScore scores = new GlobalDef.tagUpdateUserScore { szUserName = new byte[300 * 32], lScore = new long[300] };
+            scores.szUserName[32] = (byte)'b';
+            scores.lScore[299] = -5;
+            byte[] scoreBytes = SerializationUnit.StructToBytes(scores);
+            Assert.Equal(300 * 32 + 300 * 8, scoreBytes.Length);
+            GlobalDef.tagUpdateUserScore scoresBack = SerializationUnit.BytesToStruct<GlobalDef.tagUpdateUserScore>(scoreBytes);
+            Assert.Equal(scores.szUserName, scoresBack.szUserName);
+            Assert.Equal(scores.lScore, scoresBack.lScore);
         }
 
         [Fact]
@@ -69,6 +80,9 @@ namespace UnityEngineEx.Tests
             GlobalDef.tagGlobalUserData back = (GlobalDef.tagGlobalUserData)SerializationUnit.DeserializeObject(SerializationUnit.SerializeObject(user));
             Assert.Equal(42u, back.dwUserID);
             Assert.Equal("player", back.szAccounts);
+            MemoryStream written = new MemoryStream();
+            new BinaryFormatter().Serialize(written, user);
+            Assert.Equal(written.ToArray(), SerializationUnit.SerializeObject(user));
 
             Dictionary<string, object> dic = new Dictionary<string, object> { { "id", 7 }, { "name", "牌" } };
             Assert.Equal(dic, SerializationUnit.DeserializeDic(SerializationUnit.SerializeDic(dic)));

@@ -77,7 +77,7 @@ namespace UnityEngineEx.Net
             BinaryFormatter bf = new BinaryFormatter();
             bf.Serialize(ms, obj);
             ms.Position = 0;
-            byte[] bytes = ms.GetBuffer();
+            byte[] bytes = new byte[ms.Length];
             ms.Read(bytes, 0, bytes.Length);
             ms.Close();
             return bytes;

@@ -390,10 +390,11 @@ namespace UnityEngineEx.CMD.lanroren
         {
             /// <summary>
             /// 300 * 32 = 9600 bytes, which matches Deinfe.MAX_CHAIR names of NAME_LEN bytes each,
-            /// but only by value. lScore likewise has 300 slots.
+            /// but only by value. The names lie one after another: name i starts at byte i * 32.
+            /// lScore likewise has 300 slots.
             /// </summary>
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 300 * 32, ArraySubType = UnmanagedType.U1)]
-            public byte[,] szUserName;				//用户名字
+            public byte[] szUserName;				//用户名字
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 300)]
             public Int64[] lScore;					//用户分数
         }
