@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngineEx.CMD.lanroren;
 using UnityEngineEx.Net;
 using Xunit;
@@ -38,10 +40,13 @@ namespace UnityEngineEx.Tests
                 byte[] logon = SerializationUnit.StructToBytes(new CMD_Plaza.CMD_GP_LogonByAccounts { szAccounts = "player", szPassWord = "123456".ToMySqlEncrypt() });
                 client.Send(CMD_Plaza.MDM_GP_LOGON, CMD_Plaza.SUB_GP_LOGON_ACCOUNTS, logon, (ushort)logon.Length);
                 client.Send(CMD_Plaza.MDM_GP_LOGON, CMD_Plaza.SUB_GP_LOGON_USERID, new byte[] { 1, 2, 3 }, 3);
+                byte[] large = Enumerable.Range(0, 9000).Select(i => (byte)i).ToArray();
+                client.Send(1, 3, large, (ushort)large.Length);
 
-                Assert.True(WaitFor(() => { lock (received) return received.Count == 2; }));
+                Assert.True(WaitFor(() => { lock (received) return received.Count == 3; }));
                 Assert.Equal(Tuple.Create((ushort)1, (ushort)1, logon), received[0], new PacketComparer());
                 Assert.Equal(Tuple.Create((ushort)1, (ushort)2, new byte[] { 1, 2, 3 }), received[1], new PacketComparer());
+                Assert.Equal(Tuple.Create((ushort)1, (ushort)3, large), received[2], new PacketComparer());
                 Assert.True(ServerPrinted("tcp heartbeat answered"));
                 Assert.DoesNotContain(received, p => p.Item1 == 0);
             }
@@ -100,6 +105,38 @@ namespace UnityEngineEx.Tests
             Assert.Equal((int)SocketClient.ConnectError.ConnectedNull, connects[0]);
             Assert.False(client.IsConnected);
             client.Disconnect();
+        }
+
+        [Fact]
+        public void AConnectThatTimesOutIsReportedOnce()
+        {
+            // A listener whose backlog is full leaves the next connect pending.
+            Socket listener = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            listener.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+            listener.Listen(0);
+            IPEndPoint end = (IPEndPoint)listener.LocalEndPoint;
+            Socket first = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            first.Connect(end);
+            Socket second = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            second.BeginConnect(end, null, null);
+            try
+            {
+                client.Connect("127.0.0.1", (ushort)end.Port);
+                Assert.True(WaitFor(() => { lock (connects) return connects.Count == 1; }));
+                Assert.Equal((int)SocketClient.ConnectError.ConntectTimeOut, connects[0]);
+                listener.Accept();
+                listener.Accept();
+                System.Threading.Thread.Sleep(1500);
+                Assert.Single(connects);
+                Assert.False(client.IsConnected);
+            }
+            finally
+            {
+                client.Disconnect();
+                listener.Close();
+                first.Close();
+                second.Close();
+            }
         }
 
         class PacketComparer : IEqualityComparer<Tuple<ushort, ushort, byte[]>>

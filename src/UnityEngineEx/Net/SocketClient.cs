@@ -121,6 +121,7 @@ namespace UnityEngineEx.Net
                 bool success = asyncc.AsyncWaitHandle.WaitOne(5000, true);
                 if (!success)
                 {
+                    mSocket.Close();    //超时: 关闭socket, 迟到的连接不再回调成功或失败
                     if (mConnected != null)
                         mConnected((int)ConnectError.ConntectTimeOut, this);
                 }
@@ -153,6 +154,10 @@ namespace UnityEngineEx.Net
                 client.EndConnect(ar);
                 if (mConnected != null)
                     mConnected((int)ConnectError.Conntected, this);
+            }
+            catch (ObjectDisposedException)
+            {
+                //连接超时后socket已关闭, 超时已经回调过
             }
             catch(System.Exception e)
             {
@@ -254,7 +259,7 @@ namespace UnityEngineEx.Net
 
                             //去掉包头 每一个包格式 包头加数据包
                             ushort wPacketSize = (ushort)(wRealySize - Marshal.SizeOf(new UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head()));
-                            byte[] all_data = new byte[8192 + Marshal.SizeOf(new UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head())];
+                            byte[] all_data = new byte[SOCKET_BUFFER];
                             temp_data.CopyArr(all_data, wPacketSize, Marshal.SizeOf(new UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head()), 0);
 
                             UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Command command = head.CommandInfo;
@@ -381,7 +386,12 @@ namespace UnityEngineEx.Net
                 }
                 else
                 {
-                    send_event.Reset();
+                    //在锁里再查一次, Send入队后的Set不会被Reset吞掉
+                    lock (send_lock)
+                    {
+                        if (mSendBuffer.Count == 0)
+                            send_event.Reset();
+                    }
                 }
                 send_event.WaitOne();
             }
@@ -391,8 +401,15 @@ namespace UnityEngineEx.Net
         //发送回调函数
         public static void SendCallback(IAsyncResult asyn)
         {
-            Socket client = (Socket)asyn.AsyncState;
-            client.EndSend(asyn);
+            try
+            {
+                Socket client = (Socket)asyn.AsyncState;
+                client.EndSend(asyn);
+            }
+            catch (System.Exception e)
+            {
+                Debuger.Instance.LogError("SendCallback>>>" + e.Message);
+            }
         }
 
         void PrintByte(byte[] allData, int size)
