@@ -73,6 +73,25 @@ namespace UnityEngineEx.Tests
             Assert.True(errors[0].Length > 3);
             Assert.True(web.checkIsError());
             Assert.Empty(replies);
+
+            web.RecvPopError(0);
+            web.Init("http://127.0.0.1:" + HttpPort + "/", null, null, (title, message) => errors.Add(title + "|" + message), null);
+            web.Push("api/again", r => replies.Add(r));
+            Assert.True(WaitFor(() => replies.Count == 1, Pump));
+            Assert.Equal("/api/again", replies[0].FromJSON<APIResponse>().ErrorMessage);
+        }
+
+        [Fact]
+        public void ARequestThatTimesOutIsReportedAndItsLateAnswerDropped()
+        {
+            web.Push("api/slow", r => replies.Add(r));
+            web.OnUpdate(0f);
+            web.OnUpdate(30000f);
+            Assert.True(ServerPrinted("http POST /api/slow?SID="));
+            for (int i = 0; i < 50; i++, System.Threading.Thread.Sleep(20))
+                Pump();
+            Assert.Equal(new[] { "错误|返回至登录页面" }, errors);
+            Assert.Empty(replies);
         }
 
         [Fact]

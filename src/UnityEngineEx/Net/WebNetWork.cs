@@ -36,7 +36,7 @@ namespace UnityEngineEx.Net
         //boolean
         bool m_bIndicator = false;
         /// <summary>
-        /// True while an error popup is shown; OnUpdate does nothing until it is cleared.
+        /// True while an error popup is shown; OnUpdate does nothing until RecvPopError clears it.
         /// </summary>
         bool bPop = false;
         float m_SendTime = 0f;
@@ -236,15 +236,16 @@ namespace UnityEngineEx.Net
         }
         
         /// <summary>
-        /// Runs on a background thread; the response comes back through ToMainThread.
+        /// Runs on a background thread; the response comes back through ToMainThread, an error
+        /// through ErrorMessage on the main thread too.
         /// </summary>
         private void ToSubThread(object p)
         {
             NetMessage pNetMessage = p as NetMessage;
             UnityEngineEx.Common.ServiceRequestClient pClient = new UnityEngineEx.Common.ServiceRequestClient();
             pClient.DispatchIO += new UnityEngineEx.Common.ServiceRequestClient.EventHandler(ToMainThread);
-            m_bIndicator = m_WatingData.m_bIsOnIndicator;
-            pClient.ProcessIO(pNetMessage.m_URL, pNetMessage.m_ContentsType, pNetMessage.m_MethodType, pNetMessage.Data == null ? null : pNetMessage.Data.ToString(), ErrorMessage);
+            m_bIndicator = pNetMessage.m_bIsOnIndicator;
+            pClient.ProcessIO(pNetMessage.m_URL, pNetMessage.m_ContentsType, pNetMessage.m_MethodType, pNetMessage.Data == null ? null : pNetMessage.Data.ToString(), (err) => { MThreadPool.Instance.NewThreadToMain((q) => { ErrorMessage(q as string); }, err); });
         }
 
         /// <summary>
@@ -258,7 +259,11 @@ namespace UnityEngineEx.Net
             MThreadPool.Instance.NewThreadToMain((p) => { recv(p as string); }, str);
         }
 
-        void RecvPopError(long i)
+        /// <summary>
+        /// The host calls this when the error popup shown through ErrorAct closes; it drops the
+        /// queued requests and lets OnUpdate run again.
+        /// </summary>
+        public void RecvPopError(long i)
         {
 
             m_IsIdle = true;
@@ -333,8 +338,9 @@ namespace UnityEngineEx.Net
         /// <param name="str">receive data</param>
         private void recv(string str)
         {
-            // Responses arriving after a fatal error are dropped.
-            if (m_IsError) return;
+            // Responses arriving after a fatal error, or after their request timed out or failed,
+            // are dropped.
+            if (m_IsError || m_WatingData == null) return;
             m_IsIdle = true;
             m_WatingData.RecvData = str;
             // The head of m_Data is the request just answered, so it is removed only now; its
