@@ -133,7 +133,9 @@ namespace UnityEngineEx.Tests
             List<object> missing = new List<object>();
             new DownLoadFile().DeownloadFile(Path.Combine(Folder, "local.bin"), url.Replace("pack", "none"), "none", t => missing.Add("ok"), t => missing.Add(t));
             Assert.True(WaitFor(() => missing.Count == 1));
-            Assert.Equal("none", missing[0]);
+            new DownLoadFile().DeownloadFile(Path.Combine(Folder, "no folder", "local.bin"), url, "no folder", t => missing.Add("ok"), t => missing.Add(t));
+            Assert.True(WaitFor(() => missing.Count == 2));
+            Assert.Equal(new object[] { "none", "no folder" }, missing);
         }
     }
 }

@@ -83,26 +83,32 @@ namespace UnityEngineEx.Net
         private void DownLoad()
         {
             long startPos = 0;
-            FileStream fStream;
-            if (File.Exists(sLocalFile))
-            {
-                fStream = File.OpenWrite(sLocalFile);
-                curlen = startPos = fStream.Length;
-                fStream.Seek(startPos, SeekOrigin.Current);//移动文件流中的当前指针
-            }
-            else
-            {
-                fStream = new FileStream(sLocalFile, FileMode.Create);
-                curlen = startPos = 0;
-            }
+            FileStream fStream = null;
             try
             {
+                if (File.Exists(sLocalFile))
+                {
+                    fStream = File.OpenWrite(sLocalFile);
+                    curlen = startPos = fStream.Length;
+                    fStream.Seek(startPos, SeekOrigin.Current);//移动文件流中的当前指针
+                }
+                else
+                {
+                    fStream = new FileStream(sLocalFile, FileMode.Create);
+                    curlen = startPos = 0;
+                }
                 HttpWebRequest httpReq = (HttpWebRequest)WebRequest.Create(sUrlFile);
                 if (startPos > 0)
                 {
                     httpReq.AddRange((int)startPos);
                 }
                 WebResponse httpRes = httpReq.GetResponse();
+                if (startPos > 0 && ((HttpWebResponse)httpRes).StatusCode != HttpStatusCode.PartialContent)
+                {
+                    //服务器不支持断点续传, 返回的是整个文件
+                    fStream.SetLength(0);
+                    curlen = startPos = 0;
+                }
                 Stream pStream = httpRes.GetResponseStream();
                 len = startPos + httpRes.ContentLength;
                 //开始读取
@@ -125,7 +131,8 @@ namespace UnityEngineEx.Net
             }
             catch (Exception)
             {
-                fStream.Close();
+                if (fStream != null)
+                    fStream.Close();
                 bFinished = false;
 
                 //失败处理
