@@ -16,7 +16,12 @@ namespace UnityEngineEx.Tests
 
         public WebTests()
         {
-            web.Init("http://127.0.0.1:" + HttpPort + "/", null, null, (title, message) => errors.Add(title + "|" + message), null);
+            InitAt(HttpPort);
+        }
+
+        void InitAt(int port)
+        {
+            web.Init("http://127.0.0.1:" + port + "/", null, null, (title, message) => errors.Add(title + "|" + message), null);
         }
 
         void Pump()
@@ -66,7 +71,7 @@ namespace UnityEngineEx.Tests
         [Fact]
         public void AServerThatDoesNotAnswerReportsAnError()
         {
-            web.Init("http://127.0.0.1:" + FreePort() + "/", null, null, (title, message) => errors.Add(title + "|" + message), null);
+            InitAt(FreePort());
             web.Push("api/ping", r => replies.Add(r));
             Assert.True(WaitFor(() => errors.Count == 1, Pump));
             Assert.StartsWith("错误|", errors[0]);
@@ -75,7 +80,7 @@ namespace UnityEngineEx.Tests
             Assert.Empty(replies);
 
             web.RecvPopError(0);
-            web.Init("http://127.0.0.1:" + HttpPort + "/", null, null, (title, message) => errors.Add(title + "|" + message), null);
+            InitAt(HttpPort);
             web.Push("api/again", r => replies.Add(r));
             Assert.True(WaitFor(() => replies.Count == 1, Pump));
             Assert.Equal("/api/again", replies[0].FromJSON<APIResponse>().ErrorMessage);
