@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using UnityEngineEx.LogInterface;
 using System.Net.NetworkInformation;
 using System.IO;
+using UnityEngineEx.CMD.lanroren;
 
 
 namespace UnityEngineEx.Net
@@ -24,8 +25,8 @@ namespace UnityEngineEx.Net
     public class SocketClient
     {
         #region 常数
-        private readonly int SOCKET_BUFFER = Marshal.SizeOf(new UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head()) + 10240 + 2 * Marshal.SizeOf(new uint());   //网络数据包缓冲区大小
-        private readonly int SOCKET_VER = 0x56;
+        private readonly int SOCKET_BUFFER = Marshal.SizeOf(new GlobalDef.CMD_Head()) + 10240 + 2 * sizeof(uint);   //网络数据包缓冲区大小
+        private readonly int SOCKET_VER = (int)GlobalDef.Deinfe.SOCKET_VER;
         #endregion
 
         #region 成员变量
@@ -220,17 +221,17 @@ namespace UnityEngineEx.Net
                         state.buffer.CopyList(buffer, bytesRead, 0);
                         byte[] temp_data = new byte[SOCKET_BUFFER];
 
-                        while (buffer.Count >= Marshal.SizeOf(new UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head()))
+                        while (buffer.Count >= Marshal.SizeOf(new GlobalDef.CMD_Head()))
                         {
                             //拷贝出包头
-                            UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head head = SerializationUnit.BytesToStruct<UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head>(buffer.ToArray(), 0);
+                            GlobalDef.CMD_Head head = SerializationUnit.BytesToStruct<GlobalDef.CMD_Head>(buffer.ToArray(), 0);
 
                             ushort wInfoSize = head.CmdInfo.wDataSize;
                             if (wInfoSize > SOCKET_BUFFER)
                             {
                                 throw new System.Exception("数据包超长");
                             }
-                            if (wInfoSize < Marshal.SizeOf(new UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head()))
+                            if (wInfoSize < Marshal.SizeOf(new GlobalDef.CMD_Head()))
                             {
                                 throw new System.Exception("数据包非法");
                             }
@@ -249,26 +250,26 @@ namespace UnityEngineEx.Net
 
                             ushort wRealySize = mI3778Encrypt.CrevasseBuf(temp_data, wInfoSize);
 
-                            if (wRealySize < Marshal.SizeOf(new UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head()))
+                            if (wRealySize < Marshal.SizeOf(new GlobalDef.CMD_Head()))
                             {
                                 throw new Exception("数据包长度错误");
                             }
-                            head = SerializationUnit.BytesToStruct<UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head>(temp_data, 0);
+                            head = SerializationUnit.BytesToStruct<GlobalDef.CMD_Head>(temp_data, 0);
                             m_dwRecvPacketCount++;
 
 
                             //去掉包头 每一个包格式 包头加数据包
-                            ushort wPacketSize = (ushort)(wRealySize - Marshal.SizeOf(new UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head()));
+                            ushort wPacketSize = (ushort)(wRealySize - Marshal.SizeOf(new GlobalDef.CMD_Head()));
                             byte[] all_data = new byte[SOCKET_BUFFER];
-                            temp_data.CopyArr(all_data, wPacketSize, Marshal.SizeOf(new UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head()), 0);
+                            temp_data.CopyArr(all_data, wPacketSize, Marshal.SizeOf(new GlobalDef.CMD_Head()), 0);
 
-                            UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Command command = head.CommandInfo;
-                            if (command.wMainCmdID == 0)                //网络连接管理系统
+                            GlobalDef.CMD_Command command = head.CommandInfo;
+                            if (command.wMainCmdID == (ushort)GlobalDef.Deinfe.MDM_KN_COMMAND)                //网络连接管理系统
                             {
                                 //心跳包直接原样返回
                                 switch (command.wSubCmdID)
                                 {
-                                    case 1: Send(0, 1, all_data, wPacketSize); break;
+                                    case (ushort)GlobalDef.Deinfe.SUB_KN_DETECT_SOCKET: Send(command.wMainCmdID, command.wSubCmdID, all_data, wPacketSize); break;
                                     default: throw new Exception("非法命令码");
                                 }
                             }
@@ -340,7 +341,7 @@ namespace UnityEngineEx.Net
             }
         }
 
-        public delegate bool RecievedFunc(UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Command cmd,byte[] buffer,ushort wDataSize);
+        public delegate bool RecievedFunc(GlobalDef.CMD_Command cmd,byte[] buffer,ushort wDataSize);
 
         //发送
         public void Send(ushort wMainCmd, ushort wSubCmd, byte[] data, ushort dataSize)
@@ -348,21 +349,21 @@ namespace UnityEngineEx.Net
             //打印输出
             PrintByte(data, dataSize);
 
-            byte[] allData = new byte[Marshal.SizeOf(new UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head()) + dataSize + Marshal.SizeOf(new uint()) * 2];
-            UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head head = new UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head();
+            byte[] allData = new byte[Marshal.SizeOf(new GlobalDef.CMD_Head()) + dataSize + sizeof(uint) * 2];
+            GlobalDef.CMD_Head head = new GlobalDef.CMD_Head();
             head.CommandInfo.wMainCmdID = wMainCmd;
             head.CommandInfo.wSubCmdID = wSubCmd;
             byte[] headData = SerializationUnit.StructToBytes(head);
             headData.CopyTo(allData, 0);
             if (dataSize > 0)
             {
-                Buffer.BlockCopy(data, 0, allData, Marshal.SizeOf(new UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head()), dataSize);
+                Buffer.BlockCopy(data, 0, allData, Marshal.SizeOf(new GlobalDef.CMD_Head()), dataSize);
             }
             
             //加密和入队在同一个锁里, 密钥顺序与发送顺序一致 (心跳回复在接收线程发送)
             lock (send_lock)
             {
-                ushort wRealySize = mI3778Encrypt.EncryptBuf(allData, (ushort)(Marshal.SizeOf(new UnityEngineEx.CMD.lanroren.GlobalDef.CMD_Head()) + dataSize), (ushort)allData.Length);
+                ushort wRealySize = mI3778Encrypt.EncryptBuf(allData, (ushort)(Marshal.SizeOf(new GlobalDef.CMD_Head()) + dataSize), (ushort)allData.Length);
                 byte[] real_data = new byte[wRealySize];
                 Array.Copy(allData, real_data, wRealySize);
                 mSendBuffer.Enqueue(real_data);
