@@ -251,13 +251,9 @@ namespace UnityEngineEx.CMD.lanroren
             public UInt32 dwMaxVersion;				//最新版本
             public UInt32 dwOnLineCount;				//在线信息
 
-            /// <summary>
-            /// The literal 32 matches KIND_LEN and MODULE_LEN only by value. Unlike tagGameKind,
-            /// these sizes will not follow if those constants change.
-            /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32, ArraySubType = UnmanagedType.U1)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = KIND_LEN, ArraySubType = UnmanagedType.U1)]
             public byte[] szKindName;			//游戏种类
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32, ArraySubType = UnmanagedType.U1)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MODULE_LEN, ArraySubType = UnmanagedType.U1)]
             public byte[] szProcessName;			//进程名字
         }
 
@@ -287,10 +283,9 @@ namespace UnityEngineEx.CMD.lanroren
             public UInt32 dwHLScoreMax;				//死码房间最大房间死码分数
 
             /// <summary>
-            /// 32 matches SERVER_LEN only by value. Six UInt16 (12 bytes), eleven 4-byte fields
-            /// (44) and this name give 88 bytes.
+            /// Six UInt16 (12 bytes), eleven 4-byte fields (44) and this name give 88 bytes.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32, ArraySubType = UnmanagedType.U1)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = SERVER_LEN, ArraySubType = UnmanagedType.U1)]
             public byte[] szServerName;				//房间名称
         }
 
@@ -389,13 +384,12 @@ namespace UnityEngineEx.CMD.lanroren
         public struct tagUpdateUserScore
         {
             /// <summary>
-            /// 300 * 32 = 9600 bytes, which matches Deinfe.MAX_CHAIR names of NAME_LEN bytes each,
-            /// but only by value. The names lie one after another: name i starts at byte i * 32.
-            /// lScore likewise has 300 slots.
+            /// Deinfe.MAX_CHAIR names of NAME_LEN bytes each, 9600 bytes. The names lie one after
+            /// another: name i starts at byte i * NAME_LEN. lScore likewise has MAX_CHAIR slots.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 300 * 32, ArraySubType = UnmanagedType.U1)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)Deinfe.MAX_CHAIR * NAME_LEN, ArraySubType = UnmanagedType.U1)]
             public byte[] szUserName;				//用户名字
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 300)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)Deinfe.MAX_CHAIR)]
             public Int64[] lScore;					//用户分数
         }
 
