@@ -19,23 +19,19 @@ namespace UnityEngineEx.Net
 
             try
             {
-                Int64 hashCode = 0;
-                byte[] bytValue = System.Text.Encoding.Unicode.GetBytes(strText);
-                System.Security.Cryptography.SHA256 Sha256 = new System.Security.Cryptography.SHA256CryptoServiceProvider();
+                byte[] bytValue = Encoding.Unicode.GetBytes(strText);
+                SHA256 Sha256 = new SHA256CryptoServiceProvider();
                 // 哈希运算 
                 byte[] bytHash = Sha256.ComputeHash(bytValue);
 
                 Int64 hashCodeStart = BitConverter.ToInt64(bytHash, 0);
                 Int64 hashCodeMedium = BitConverter.ToInt64(bytHash, 8);
                 Int64 hashCodeEnd = BitConverter.ToInt64(bytHash, 24);
-                hashCode = hashCodeStart ^ hashCodeMedium ^ hashCodeEnd;
-
-
-                return hashCode;
+                return hashCodeStart ^ hashCodeMedium ^ hashCodeEnd;
             }
             catch (Exception ex)
             {
-                throw new System.Security.Cryptography.CryptographicException(ex.Message);
+                throw new CryptographicException(ex.Message);
             }
         }
 
@@ -47,16 +43,15 @@ namespace UnityEngineEx.Net
         /// </summary>
         public static string ToDESEncrypt<T>(this T PlainText, T Secret, int SessionKey = 0)
         {
-            int KeyLength = 8;   //会话密钥
-            string SpinNukle = SessionKey.ToString();
-            if (SpinNukle.Length < KeyLength)
+            int KeyLength = 8;   //密钥长度
+            string SessionEncryptKey = SessionKey.ToString();
+            if (SessionEncryptKey.Length < KeyLength)
             {
-                for (int index = SpinNukle.Length; index < KeyLength; index++)
+                for (int index = SessionEncryptKey.Length; index < KeyLength; index++)
                 {
-                    SpinNukle += "a";
+                    SessionEncryptKey += "a";
                 }
             }
-            string SessionEncryptKey = SpinNukle;
 
             return DES.EncryptString(PlainText.ToString(), SessionEncryptKey);
         }
@@ -66,16 +61,15 @@ namespace UnityEngineEx.Net
         /// </summary>
         public static string ToDESDecrypt<T>(this T CiperText, T Secret, int SessionKey = 0)
         {
-            int KeyLength = 8;   //会话密钥
-            string SpinNukle = SessionKey.ToString();
-            if (SpinNukle.Length < KeyLength)
+            int KeyLength = 8;   //密钥长度
+            string SessionEncryptKey = SessionKey.ToString();
+            if (SessionEncryptKey.Length < KeyLength)
             {
-                for (int index = SpinNukle.Length; index < KeyLength; index++)
+                for (int index = SessionEncryptKey.Length; index < KeyLength; index++)
                 {
-                    SpinNukle += "a";
+                    SessionEncryptKey += "a";
                 }
             }
-            string SessionEncryptKey = SpinNukle;
 
             return DES.DecryptString(CiperText.ToString(), SessionEncryptKey);
         }
@@ -85,7 +79,7 @@ namespace UnityEngineEx.Net
         /// </summary>
         public static string ToAESEncrypt<T>(this T PlainText, T Secret)
         {
-            string Key = (System.Text.Encoding.ASCII.GetBytes(EncryptHelper.GetInt64HashCode(Secret.ToString()).ToString().Substring(0, 16))).ToByte2Hex();
+            string Key = Encoding.ASCII.GetBytes(GetInt64HashCode(Secret.ToString()).ToString().Substring(0, 16)).ToByte2Hex();
             return AES.EncryptString(PlainText.ToString(), Key);
         }
 
@@ -94,14 +88,13 @@ namespace UnityEngineEx.Net
         /// </summary>
         public static string ToAESDecrypt<T>(this T CiperText, T Secret)
         {
-            string Key = (System.Text.Encoding.ASCII.GetBytes(EncryptHelper.GetInt64HashCode(Secret.ToString()).ToString().Substring(0, 16))).ToByte2Hex();
+            string Key = Encoding.ASCII.GetBytes(GetInt64HashCode(Secret.ToString()).ToString().Substring(0, 16)).ToByte2Hex();
             return AES.DecryptString(CiperText.ToString(), Key);
         }
 
         public static string ToAESDecryptFromString<T>(this T CiperText, T Secret)
         {
-            return 
-                ToAESDecrypt<System.String>((CiperText.ToString().Replace(" ", "+")), Secret.ToString());
+            return ToAESDecrypt(CiperText.ToString().Replace(" ", "+"), Secret.ToString());
         }
 
         public static string ToRSAEncrypt<T>(this T PlainText, string KeyChain)
