@@ -37,14 +37,9 @@ namespace UnityEngineEx.Net
                 Byte[] IVByte = Encoding.ASCII.GetBytes("M8WO54JLOtmYwUX1");
                 rijndaelManaged.IV = IVByte;
 
-                Byte[] EncryptBytes = null;
-                ICryptoTransform cTransform = null;//加密对象
-                if (PlainTextString == null)
-                    PlainTextString = "";
-                EncryptBytes = new byte[0];
-                cTransform = rijndaelManaged.CreateEncryptor();
-                Byte[] toEncryptArray = System.Text.UTF8Encoding.UTF8.GetBytes(PlainTextString);
-                EncryptBytes = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
+                ICryptoTransform cTransform = rijndaelManaged.CreateEncryptor();//加密对象
+                Byte[] toEncryptArray = Encoding.UTF8.GetBytes(PlainTextString);
+                Byte[] EncryptBytes = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
                 return Convert.ToBase64String(EncryptBytes);
 
             }
@@ -82,14 +77,10 @@ namespace UnityEngineEx.Net
                 Byte[]  IVByte = Encoding.ASCII.GetBytes("M8WO54JLOtmYwUX1");
                 rijndaelManaged.IV = IVByte;
 
-                Byte[] DecryptBytes = null;
-                ICryptoTransform cTransform = null;//解密对象
-
-                DecryptBytes = new byte[0];
-                cTransform = rijndaelManaged.CreateDecryptor();
+                ICryptoTransform cTransform = rijndaelManaged.CreateDecryptor();//解密对象
                 Byte[] toDecryptArray = Convert.FromBase64String(EncryptedString);
-                DecryptBytes = cTransform.TransformFinalBlock(toDecryptArray, 0, toDecryptArray.Length);
-                return System.Text.UTF8Encoding.UTF8.GetString(DecryptBytes);
+                Byte[] DecryptBytes = cTransform.TransformFinalBlock(toDecryptArray, 0, toDecryptArray.Length);
+                return Encoding.UTF8.GetString(DecryptBytes);
 
             }
             catch (System.Exception excp)

@@ -144,7 +144,7 @@ namespace UnityEngineEx.Net
                     arrayList.AddRange(r.Decrypt(encryptedBytes, true));
 
                 }
-                return System.Text.Encoding.UTF32.GetString(arrayList.ToArray(System.Type.GetType("System.Byte")) as byte[]);
+                return System.Text.Encoding.UTF32.GetString((byte[])arrayList.ToArray(typeof(byte)));
 
             }
             catch (System.Exception excp)
