@@ -97,7 +97,7 @@ namespace UnityEngineEx.Net
 
 		private void bzero(Byte[] x, Int32 index, Int32 size)
 		{
-			for(Int32 Tag = index + size; index < Tag; index++)
+			for(Int32 end = index + size; index < end; index++)
 			{
 				x[index] = 0;
 			}
@@ -106,21 +106,21 @@ namespace UnityEngineEx.Net
 		private void SHA1ProcessMessageBlock(ref SHA1_CONTEXT context)
 		{   
 			uint[]		   W = new uint[80];                // Word sequence       
-			int                Tag;               // Loop counter   
+			int                i;               // Loop counter   
 
 			/* Initialize the first 16 words in the array W */    
-			for(Tag=0; Tag<16; Tag++)   
+			for(i=0; i<16; i++)   
 			{      
-				int t = Tag * 4;    
-				W[Tag]  = ((uint) context.Message_Block[t]) << 24 & 0xFFFFFFFF;   
-				W[Tag] |= ((uint) context.Message_Block[t+1]) << 16 & 0xFFFFFFFF;   
-				W[Tag] |= ((uint) context.Message_Block[t+2]) << 8 & 0xFFFFFFFF;   
-				W[Tag] |= ((uint) context.Message_Block[t+3]) & 0xFFFFFFFF;
+				int t = i * 4;    
+				W[i]  = ((uint) context.Message_Block[t]) << 24 & 0xFFFFFFFF;   
+				W[i] |= ((uint) context.Message_Block[t+1]) << 16 & 0xFFFFFFFF;   
+				W[i] |= ((uint) context.Message_Block[t+2]) << 8 & 0xFFFFFFFF;   
+				W[i] |= ((uint) context.Message_Block[t+3]) & 0xFFFFFFFF;
 			}
    
-			for(Tag=16; Tag < 80; Tag++)   
+			for(i=16; i < 80; i++)   
 			{      
-				W[Tag] = SHA1CircularShift(1,W[Tag-3] ^ W[Tag-8] ^ W[Tag-14] ^ W[Tag-16]);   
+				W[i] = SHA1CircularShift(1,W[i-3] ^ W[i-8] ^ W[i-14] ^ W[i-16]);   
 			}
    
 			uint A = context.Intermediate_Hash[0];   
@@ -129,9 +129,9 @@ namespace UnityEngineEx.Net
 			uint D = context.Intermediate_Hash[3];   
 			uint E = context.Intermediate_Hash[4];
    
-			for(Tag=0; Tag<20; Tag++)
+			for(i=0; i<20; i++)
 			{      
-				uint TEMP = SHA1CircularShift(5,A) + ((B & C) | ((~B) & D)) + E + W[Tag] + K[0];      
+				uint TEMP = SHA1CircularShift(5,A) + ((B & C) | ((~B) & D)) + E + W[i] + K[0];      
 				E = D;      
 				D = C;      
 				C = SHA1CircularShift(30,B);
@@ -139,9 +139,9 @@ namespace UnityEngineEx.Net
 				A = TEMP;
 			}
    
-			for(Tag=20; Tag<40; Tag++) 
+			for(i=20; i<40; i++) 
 			{      
-				uint TEMP = SHA1CircularShift(5, A) + (B ^ C ^ D) + E + W[Tag] + K[1];      
+				uint TEMP = SHA1CircularShift(5, A) + (B ^ C ^ D) + E + W[i] + K[1];      
 				E = D;      
 				D = C;      
 				C = SHA1CircularShift(30, B);      
@@ -149,9 +149,9 @@ namespace UnityEngineEx.Net
 				A = TEMP;   
 			}
    
-			for(Tag=40; Tag<60; Tag++)
+			for(i=40; i<60; i++)
 			{      
-				uint TEMP = SHA1CircularShift(5, A) + ((B & C) | (B & D) | (C & D)) + E + W[Tag] + K[2];      
+				uint TEMP = SHA1CircularShift(5, A) + ((B & C) | (B & D) | (C & D)) + E + W[i] + K[2];      
 				E = D;      
 				D = C;      
 				C = SHA1CircularShift(30, B);      
@@ -159,9 +159,9 @@ namespace UnityEngineEx.Net
 				A = TEMP;
 			}
    
-			for(Tag=60; Tag<80; Tag++) 
+			for(i=60; i<80; i++) 
 			{      
-				uint TEMP = SHA1CircularShift(5, A) + (B ^ C ^ D) + E + W[Tag] + K[3];      
+				uint TEMP = SHA1CircularShift(5, A) + (B ^ C ^ D) + E + W[i] + K[3];      
 				E = D;      
 				D = C;      
 				C = SHA1CircularShift(30, B);      
@@ -348,22 +348,21 @@ namespace UnityEngineEx.Net
 
 		private void my_make_scrambled_password(byte[] to, byte[] password, int pass_len)
 		{
-			SHA1_CONTEXT g_context;
-			g_context = new SHA1_CONTEXT();
-			g_context.Message_Block       = new Byte[64];   
-			g_context.Intermediate_Hash = new UInt32[5];
-			Byte[] g_Message_Digest = new Byte[SHA1_HASH_SIZE];
-			mysql_sha1_reset(ref g_context);   
-			mysql_sha1_input(ref g_context, password, pass_len);   
-			mysql_sha1_result(ref g_context, to);   
-			mysql_sha1_reset(ref g_context);   
-			mysql_sha1_input(ref g_context, to, SHA1_HASH_SIZE);   
-			mysql_sha1_result(ref g_context, g_Message_Digest);   
+			SHA1_CONTEXT context = new SHA1_CONTEXT();
+			context.Message_Block       = new Byte[64];   
+			context.Intermediate_Hash = new UInt32[5];
+			Byte[] message_digest = new Byte[SHA1_HASH_SIZE];
+			mysql_sha1_reset(ref context);   
+			mysql_sha1_input(ref context, password, pass_len);   
+			mysql_sha1_result(ref context, to);   
+			mysql_sha1_reset(ref context);   
+			mysql_sha1_input(ref context, to, SHA1_HASH_SIZE);   
+			mysql_sha1_result(ref context, message_digest);   
             
    
 			// * make it prettier  
-			to[0] = (Byte)PVERSION41_CHAR.ToCharArray()[0];   
-			octet2hex(to, g_Message_Digest, SHA1_HASH_SIZE, 1);
+			to[0] = (Byte)PVERSION41_CHAR[0];   
+			octet2hex(to, message_digest, SHA1_HASH_SIZE, 1);
 		}// function   
 
 		#endregion
