@@ -18,7 +18,7 @@ namespace UnityEngineEx.Net
         /// <summary>
         /// The in-flight message; null when nothing is outstanding.
         /// </summary>
-        NetMessage m_WatingData;
+        NetMessage m_WaitingData;
 
         Dictionary<string, string> m_ErrorMsg = new Dictionary<string, string>();
         bool m_IsError = false;
@@ -27,7 +27,7 @@ namespace UnityEngineEx.Net
         /// Set by Push so OnLateUpdate can pick up the indicator flag of a request queued onto an
         /// empty queue.
         /// </summary>
-        bool bIndigateUpdate = false;
+        bool bIndicatorUpdate = false;
         //********Action
         System.Action IndicatorAct;
         System.Action CloseAct;
@@ -84,7 +84,7 @@ namespace UnityEngineEx.Net
         public void ErrorMessage(string strContents)
         {
             m_ErrorMsg.Add("错误", strContents);
-            m_WatingData = null;
+            m_WaitingData = null;
         }
 
         public void OnUpdate(float deltaTime)
@@ -106,7 +106,7 @@ namespace UnityEngineEx.Net
                 string removekey = "";
                 foreach (string key in m_ErrorMsg.Keys)
                 {
-                    LogInterface.Debuger.Instance.Log(key.ToString() + ":" + m_ErrorMsg[key]);
+                    LogInterface.Debuger.Instance.Log(key + ":" + m_ErrorMsg[key]);
                     removekey = key;
                     if (ErrorAct != null)
                         ErrorAct(key, m_ErrorMsg[key]);
@@ -155,10 +155,9 @@ namespace UnityEngineEx.Net
                 m_SendTime = 0f;
                 m_IsIdle = false;
                 // Peek, not Dequeue: recv removes the head once the response is back.
-                m_WatingData = m_Data.Peek();
-                NetMessage pNetData = m_WatingData;
-                LogInterface.Debuger.Instance.Log(DateTime.Now.ToString() + "\t[Rquest]\t" + pNetData.m_URL);
-                MThreadPool.Instance.NewThreadToSub(ToSubThread, pNetData);
+                m_WaitingData = m_Data.Peek();
+                LogInterface.Debuger.Instance.Log(DateTime.Now.ToString() + "\t[Rquest]\t" + m_WaitingData.m_URL);
+                MThreadPool.Instance.NewThreadToSub(ToSubThread, m_WaitingData);
             }
         }
 
@@ -166,12 +165,12 @@ namespace UnityEngineEx.Net
         {
             // Only a push onto an empty queue takes effect here; otherwise FixedUpdate follows the
             // in-flight request.
-            if(bIndigateUpdate && m_Data.Count == 1)
+            if(bIndicatorUpdate && m_Data.Count == 1)
             {
                 NetMessage pNetData = m_Data.Peek();
                 m_bIndicator = pNetData.m_bIsOnIndicator;
             }
-            bIndigateUpdate = false;
+            bIndicatorUpdate = false;
         }
         public void FixedUpdate()
         {
@@ -183,13 +182,13 @@ namespace UnityEngineEx.Net
                 m_bIndicator = false;
                 return;
             }
-            if (m_WatingData == null)
+            if (m_WaitingData == null)
             {
                 m_bIndicator = false;
                 return;
             }
             // The indicator is on only while a request that asked for it is still outstanding.
-            if (m_WatingData.m_bIsOnIndicator)
+            if (m_WaitingData.m_bIsOnIndicator)
             {
                 if (m_IsIdle)
                 {
@@ -211,10 +210,7 @@ namespace UnityEngineEx.Net
         public bool checkIsError()
         {
 
-            bool bResult = false;
-            bResult = m_Data.Count > 0 || bPop;
-
-            return bResult;
+            return m_Data.Count > 0 || bPop;
         }
 
         void Clear()
@@ -272,7 +268,7 @@ namespace UnityEngineEx.Net
         }
 
         /// <summary>
-        /// Ansy Request
+        /// Async Request
         /// </summary>
         public void Push(object obj, Action<string> Func, bool bIsOnIndicator = true)
         {
@@ -280,7 +276,7 @@ namespace UnityEngineEx.Net
         }
 
         /// <summary>
-        /// Ansy Request
+        /// Async Request
         /// </summary>
         public void Push(object obj, string noEncryptKey, string noEncryptValue, Action<string> Func, bool bIsOnIndicator = true)
         {
@@ -291,7 +287,7 @@ namespace UnityEngineEx.Net
         }
 
         /// <summary>
-        /// Ansy Request
+        /// Async Request
         /// </summary>
         public void Push(object obj, Dictionary<string, string> noEncryptDic, Action<string> Func, bool bIsOnIndicator = true)
         {
@@ -300,14 +296,12 @@ namespace UnityEngineEx.Net
             {
                 return;
             }
-            string paramObject;
             string strURL = m_ServerURL;
             // obj must not be null. A string is the endpoint path itself; any other object is
             // named by its full type name, and its JSON is sent AES-encrypted as RequestData.
             if (obj.GetType() == typeof(string))
             {
-                paramObject = (string)obj;
-                strURL += (paramObject + "?SID=" + SID);
+                strURL += ((string)obj + "?SID=" + SID);
             }
             else
             {
@@ -329,25 +323,25 @@ namespace UnityEngineEx.Net
             NetMessage pNetMessage = new NetMessage(strURL, "application/json", "POST", "", Func, bIsOnIndicator);
             m_Data.Enqueue(pNetMessage);
             LogInterface.Debuger.Instance.Log(pNetMessage.m_URL);
-            bIndigateUpdate = true;
+            bIndicatorUpdate = true;
         }
 
         /// <summary>
-        /// Ansy Callback
+        /// Async Callback
         /// </summary>
         /// <param name="str">receive data</param>
         private void recv(string str)
         {
             // Responses arriving after a fatal error, or after their request timed out or failed,
             // are dropped.
-            if (m_IsError || m_WatingData == null) return;
+            if (m_IsError || m_WaitingData == null) return;
             m_IsIdle = true;
-            m_WatingData.RecvData = str;
+            m_WaitingData.RecvData = str;
             // The head of m_Data is the request just answered, so it is removed only now; its
             // callback runs on the next OnUpdate.
             m_Data.Dequeue();
-            m_RecvData.Enqueue(m_WatingData);
-            m_WatingData = null;
+            m_RecvData.Enqueue(m_WaitingData);
+            m_WaitingData = null;
         }
     }
     class NetMessage
