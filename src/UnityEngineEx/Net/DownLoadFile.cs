@@ -13,7 +13,7 @@ namespace UnityEngineEx.Net
         string sLocalFile;
 
         /// <summary>
-        /// 服务器距离路径
+        /// 服务器远程路径
         /// </summary>
         string sUrlFile;
 
@@ -45,7 +45,7 @@ namespace UnityEngineEx.Net
         /// 成功
         /// </summary>
         Action<object> actSuccess;
-        Action<object> actFaild;
+        Action<object> actFailed;
         #endregion
 
         object _target;
@@ -56,7 +56,7 @@ namespace UnityEngineEx.Net
             sLocalFile = "";
             sUrlFile = "";
             actSuccess = null;
-            actFaild = null;
+            actFailed = null;
             _target = null;
         }
         public void DeownloadFile(String strFileName, String strUrl)
@@ -74,7 +74,7 @@ namespace UnityEngineEx.Net
 
             this._target = target;
             actSuccess = success;
-            actFaild = faild;
+            actFailed = faild;
 
             Thread thread = new Thread(new ThreadStart(DownLoad));
             thread.Start();
@@ -113,8 +113,7 @@ namespace UnityEngineEx.Net
                 len = startPos + httpRes.ContentLength;
                 //开始读取
                 Byte[] btArray = new byte[512];
-                int contentSize = 0;
-                contentSize = pStream.Read(btArray, 0, 512);
+                int contentSize = pStream.Read(btArray, 0, 512);
                 while (contentSize > 0)
                 {
                     fStream.Write(btArray, 0, contentSize);
@@ -136,8 +135,8 @@ namespace UnityEngineEx.Net
                 bFinished = false;
 
                 //失败处理
-                if(_target!=null && actFaild!=null)
-                    actFaild(_target);
+                if(_target!=null && actFailed!=null)
+                    actFailed(_target);
             }
         }
     }
