@@ -118,8 +118,8 @@ namespace UnityEngineEx.Net
             {
                 IPAddress ipadd = IPAddress.Parse(mIp);           //转换地址对象
                 IPEndPoint ipe = new IPEndPoint(ipadd, mPort);    //设置IPEndPoint
-                IAsyncResult asyncc = mSocket.BeginConnect(ipe, new AsyncCallback(ConnectCallback), mSocket);
-                bool success = asyncc.AsyncWaitHandle.WaitOne(5000, true);
+                IAsyncResult asyncResult = mSocket.BeginConnect(ipe, new AsyncCallback(ConnectCallback), mSocket);
+                bool success = asyncResult.AsyncWaitHandle.WaitOne(5000, true);
                 if (!success)
                 {
                     mSocket.Close();    //超时: 关闭socket, 迟到的连接不再回调成功或失败
@@ -248,9 +248,9 @@ namespace UnityEngineEx.Net
                             buffer.CopyArr(temp_data, wInfoSize, 0, 0);
                             buffer.RemoveRange(0, wInfoSize);
 
-                            ushort wRealySize = mI3778Encrypt.CrevasseBuf(temp_data, wInfoSize);
+                            ushort wRealSize = mI3778Encrypt.CrevasseBuf(temp_data, wInfoSize);
 
-                            if (wRealySize < Marshal.SizeOf(new GlobalDef.CMD_Head()))
+                            if (wRealSize < Marshal.SizeOf(new GlobalDef.CMD_Head()))
                             {
                                 throw new Exception("数据包长度错误");
                             }
@@ -259,7 +259,7 @@ namespace UnityEngineEx.Net
 
 
                             //去掉包头 每一个包格式 包头加数据包
-                            ushort wPacketSize = (ushort)(wRealySize - Marshal.SizeOf(new GlobalDef.CMD_Head()));
+                            ushort wPacketSize = (ushort)(wRealSize - Marshal.SizeOf(new GlobalDef.CMD_Head()));
                             byte[] all_data = new byte[SOCKET_BUFFER];
                             temp_data.CopyArr(all_data, wPacketSize, Marshal.SizeOf(new GlobalDef.CMD_Head()), 0);
 
@@ -363,9 +363,9 @@ namespace UnityEngineEx.Net
             //加密和入队在同一个锁里, 密钥顺序与发送顺序一致 (心跳回复在接收线程发送)
             lock (send_lock)
             {
-                ushort wRealySize = mI3778Encrypt.EncryptBuf(allData, (ushort)(Marshal.SizeOf(new GlobalDef.CMD_Head()) + dataSize), (ushort)allData.Length);
-                byte[] real_data = new byte[wRealySize];
-                Array.Copy(allData, real_data, wRealySize);
+                ushort wRealSize = mI3778Encrypt.EncryptBuf(allData, (ushort)(Marshal.SizeOf(new GlobalDef.CMD_Head()) + dataSize), (ushort)allData.Length);
+                byte[] real_data = new byte[wRealSize];
+                Array.Copy(allData, real_data, wRealSize);
                 mSendBuffer.Enqueue(real_data);
             }
             send_event.Set();
