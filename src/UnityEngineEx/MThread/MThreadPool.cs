@@ -50,9 +50,9 @@ namespace UnityEngineEx.MThread
             DelegetThreadItem pDelegetThreadItem = new DelegetThreadItem();
             pDelegetThreadItem.act = action;
             pDelegetThreadItem.param = p;
-            lock (mInstance.mainThreadLockObj)
+            lock (mainThreadLockObj)
             {
-                mInstance.mainThreadActions.Add(pDelegetThreadItem);
+                mainThreadActions.Add(pDelegetThreadItem);
             }
         }
         
