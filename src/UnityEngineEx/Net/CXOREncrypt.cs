@@ -17,12 +17,12 @@ namespace UnityEngineEx.Net
             string strVal = "";
             foreach (char c in temp)
             {
-                string _charValue = c.ToString();
-                if (!Regex.IsMatch(_charValue, "^[0-9A-Fa-f]+$"))
+                string charValue = c.ToString();
+                if (!Regex.IsMatch(charValue, "^[0-9A-Fa-f]+$"))
                 {
                     break;
                 }
-                strVal += _charValue;
+                strVal += charValue;
             }
             if (strVal.Length > 0)
             return Int32.Parse(strVal, System.Globalization.NumberStyles.HexNumber);
@@ -56,7 +56,7 @@ namespace UnityEngineEx.Net
 
             //逐个字符加密，转换为4位字符串(2位的key索引，2位的data)
             Byte data = 0;
-            UInt16 nTimes = (UInt16)(((UInt16)EncrypKey[0] + ENCRYPT_KEY_LEN - 1) / ENCRYPT_KEY_LEN * ENCRYPT_KEY_LEN);
+            UInt16 nTimes = (UInt16)((EncrypKey[0] + ENCRYPT_KEY_LEN - 1) / ENCRYPT_KEY_LEN * ENCRYPT_KEY_LEN);
             for (UInt16 index = 0; index < nTimes; index++)
             {
                 if (index < EncrypKey[0])
